@@ -1,9 +1,6 @@
 using Microsoft.EntityFrameworkCore;
-using Quarebex.APIs.Common.Entities;
 using Quarebex.APIs.Common.Enums;
-using Quarebex.APIs.Common.IRepositories;
 using Quarebex.APIs.Common.Requests;
-using Quarebex.APIs.Common.Services;
 using System.Collections.Generic;
 
 namespace Quarebex.APIs.Common.BusinessModels

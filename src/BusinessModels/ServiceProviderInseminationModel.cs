@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Http;
-using Quarebex.APIs.Common.Constants;
 using Quarebex.APIs.Common.Helpers;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,0 +1,6 @@
+namespace Quarebex.APIs.Common.BusinessModels
+{
+    public class VaccinationMetaDataBriefModel
+    {
+    }
+}

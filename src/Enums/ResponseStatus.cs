@@ -1,0 +1,7 @@
+namespace Quarebex.APIs.Common.Enums
+{
+    public enum ResponseStatus
+    {
+        FAILURE
+    }
+}

@@ -1,0 +1,6 @@
+namespace Quarebex.APIs.Common.Requests
+{
+    public class ViewUpcomingActivitiesModel
+    {
+    }
+}
