@@ -75,6 +75,8 @@ namespace Quarebex.APIs.Common.Tests
             var asked = _services.Requests.Where(r => r.PathAndQuery == "/api/Access/AuthorizeUser").ToList();
             Assert.Equal(2, asked.Count);
             Assert.Equal("{\"UserId\":\"U1\",\"Role\":\"ADMIN\",\"Module\":\"CATTLE_MANAGEMENT\",\"Feature\":\"CATTLE_LOG\",\"Action\":\"view\"}", asked[0].Body);
+            var logged = _services.Requests.Where(r => r.PathAndQuery == "/api/Logger/Log").Select(r => JsonDocument.Parse(r.Body).RootElement.GetProperty("Message").GetString());
+            Assert.Equal(new[] { "\"Authorized\"", "\"Unauthorized\"" }, logged);
         }
     }
 }

@@ -101,8 +101,9 @@ namespace Quarebex.APIs.Common.Helpers
 					_returnMessage = "Authorized";
 					context.Succeed(requirement);
 				}
+				else
+					_returnMessage = "Unauthorized";
 
-				// Denial leaves _returnMessage holding whatever an earlier request stored.
 				return Task.CompletedTask;
 			}
 			catch (Exception ex)
