@@ -16,7 +16,7 @@ namespace Quarebex.APIs.Common.Tests
             return Task.FromResult(answer);
         };
 
-        private static HttpContext Request(string tokenFarmId, string requestingApp = null)
+        internal static HttpContext Request(string tokenFarmId, string requestingApp = null)
         {
             var context = new DefaultHttpContext();
             context.User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("userId", "U1"), new Claim("farmId", tokenFarmId) }, "Bearer"));

@@ -1,4 +1,3 @@
-using System.Security.Claims;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -24,18 +23,13 @@ namespace Quarebex.APIs.Common.Tests
             .AddInterceptors(_services.GetRequiredService<SessionContextInterceptor>(), _sqlServer)
             .Options);
 
-        private static HttpContext Request() => new DefaultHttpContext
-        {
-            User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("userId", "U1"), new Claim("farmId", "F1") }, "Bearer")),
-        };
-
         [Fact]
         public async Task AFarmOtherThanTheTokensIsGrantedOrRefusedByTheProcedure()
         {
             using var database = Database();
 
-            var granted = await FarmAccessValidator.ValidateFarmAccessAsync(Request(), new FarmIdModel { FarmId = "F2" }, database);
-            var refused = await FarmAccessValidator.ValidateFarmAccessAsync(Request(), new FarmIdModel { FarmId = "F3" }, database);
+            var granted = await FarmAccessValidator.ValidateFarmAccessAsync(FarmAccessValidatorTests.Request("F1"), new FarmIdModel { FarmId = "F2" }, database);
+            var refused = await FarmAccessValidator.ValidateFarmAccessAsync(FarmAccessValidatorTests.Request("F1"), new FarmIdModel { FarmId = "F3" }, database);
 
             Assert.Null(granted);
             Assert.Equal(403, Assert.IsType<ObjectResult>(refused).StatusCode);
@@ -51,7 +45,7 @@ namespace Quarebex.APIs.Common.Tests
             var app = new ApplicationBuilder(_services);
             app.UseQuarebexCaptureIds();
             app.Run(context => FarmAccessValidator.ValidateFarmAccessAsync(context, "F2", database));
-            var request = Request();
+            var request = FarmAccessValidatorTests.Request("F1");
             request.Request.Headers["X-Correlation-ID"] = "corr-9";
             _services.GetRequiredService<IHttpContextAccessor>().HttpContext = request;
             await app.Build()(request);
