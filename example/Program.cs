@@ -36,7 +36,8 @@ builder.Services.AddOptions<AuthorizationOptions>().Configure<IHttpContextAccess
 });
 builder.Services.AddSingleton<ILogManager>(services =>
     new LogManager(settings["Services:Logger"], services.GetRequiredService<IHttpContextAccessor>()));
-builder.Services.AddSingleton<IMessageManager>(new MessageManager(settings["Services:Message"]));
+builder.Services.AddSingleton<IMessageManager>(services =>
+    new MessageManager(settings["Services:Message"], services.GetRequiredService<IHttpContextAccessor>()));
 builder.Services.AddSingleton<SqlServerStandIn>();
 builder.Services.AddDbContext<DbContext>((services, options) => options
     .UseSqlServer(settings.GetConnectionString("Farms"))

@@ -26,8 +26,9 @@ namespace Quarebex.APIs.Common.Tests
             var claims = new List<Claim>
             {
                 new("exp", DateTimeOffset.UtcNow.AddSeconds(expSecondsFromNow).ToUnixTimeSeconds().ToString()),
-                new(ClaimTypes.Role, role),
             };
+            if (role != null)
+                claims.Add(new Claim(ClaimTypes.Role, role));
             if (userId != null)
                 claims.Add(new Claim("userId", userId));
             return new ClaimsPrincipal(new ClaimsIdentity(claims, "Bearer"));
@@ -51,6 +52,7 @@ namespace Quarebex.APIs.Common.Tests
         [InlineData("ANY", "anything", "U1", 3600, true)]
         [InlineData("ANY", "anything", "U1", -60, false)]
         [InlineData("ANY", "anything", null, 3600, false)]
+        [InlineData("ADMIN", null, "U1", 3600, false)]
         public async Task RolePolicyRules(string roles, string userRole, string userId, long expSecondsFromNow, bool admitted)
         {
             var policies = Policies(new RolePolicy(roles, _services.Url, new HttpContextAccessor()));
@@ -69,14 +71,16 @@ namespace Quarebex.APIs.Common.Tests
             var granted = await policies.AuthorizeAsync(User("U1", "ADMIN"), "policy");
             _services.Answer = "false";
             var refused = await policies.AuthorizeAsync(User("U1", "VET"), "policy");
+            var roleless = await policies.AuthorizeAsync(User("U1", null), "policy");
 
             Assert.True(granted.Succeeded);
             Assert.False(refused.Succeeded);
+            Assert.False(roleless.Succeeded);
             var asked = _services.Requests.Where(r => r.PathAndQuery == "/api/Access/AuthorizeUser").ToList();
             Assert.Equal(2, asked.Count);
             Assert.Equal("{\"UserId\":\"U1\",\"Role\":\"ADMIN\",\"Module\":\"CATTLE_MANAGEMENT\",\"Feature\":\"CATTLE_LOG\",\"Action\":\"view\"}", asked[0].Body);
             var logged = _services.Requests.Where(r => r.PathAndQuery == "/api/Logger/Log").Select(r => JsonDocument.Parse(r.Body).RootElement.GetProperty("Message").GetString());
-            Assert.Equal(new[] { "\"Authorized\"", "\"Unauthorized\"" }, logged);
+            Assert.Equal(new[] { "\"Authorized\"", "\"Unauthorized\"", "\"Unauthorized\"" }, logged);
         }
     }
 }

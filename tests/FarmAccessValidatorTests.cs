@@ -58,6 +58,17 @@ namespace Quarebex.APIs.Common.Tests
         }
 
         [Fact]
+        public async Task ATokenWithoutAFarmIsCheckedForEveryFarm()
+        {
+            var context = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("userId", "U1") }, "Bearer")) };
+
+            var result = await FarmAccessValidator.ValidateFarmAccessAsync(context, "F2", Check(false));
+
+            Assert.Equal(403, Assert.IsType<ObjectResult>(result).StatusCode);
+            Assert.Equal(("U1", "F2", null), Assert.Single(_checks));
+        }
+
+        [Fact]
         public async Task TheServiceProviderAppIsCheckedEvenForTheTokensOwnFarm()
         {
             var result = await FarmAccessValidator.ValidateFarmAccessAsync(Request("F1", "friend-app"), "F1", Check(true));

@@ -35,6 +35,8 @@ namespace Quarebex.APIs.Common.Tests
             public string Kind { get; set; }
             [RangeIf("Kind", "Dose", 1, 10)]
             public double Amount { get; set; }
+            [RangeIf("Kind", 1, 10)]
+            public int Count { get; set; } = 5;
         }
 
         [Fact]
@@ -73,6 +75,7 @@ namespace Quarebex.APIs.Common.Tests
             Assert.Single(Errors(new Treatment { Kind = "dose", Amount = 11 }));
             Assert.Empty(Errors(new Treatment { Kind = "Dose", Amount = 10 }));
             Assert.Empty(Errors(new Treatment { Kind = "Wash", Amount = 11 }));
+            Assert.Empty(Errors(new Treatment { Kind = null, Amount = 11 }));
         }
     }
 }

@@ -113,10 +113,8 @@ namespace Quarebex.APIs.Common.Helpers
 			if (!string.Equals(requestingApp, ServiceProviderApp, StringComparison.OrdinalIgnoreCase))
 			{
 				var tokenFarmId = GetClaim(httpContext, FarmIdClaim);
-				if (string.IsNullOrWhiteSpace(tokenFarmId))
-					return null;
 
-                if (string.Equals(requestFarmId.Trim(), tokenFarmId.Trim(), StringComparison.OrdinalIgnoreCase))
+                if (!string.IsNullOrWhiteSpace(tokenFarmId) && string.Equals(requestFarmId.Trim(), tokenFarmId.Trim(), StringComparison.OrdinalIgnoreCase))
                     return null;
             }
 			

@@ -35,7 +35,7 @@ namespace Quarebex.APIs.Common.Helpers
             if (property != null)
             {
                 var enforceRange = false;
-                if (property.GetValue(validationContext.ObjectInstance, null).ToString().ToLower() == DependentValue.ToLower())
+                if (property.GetValue(validationContext.ObjectInstance, null)?.ToString().ToLower() == DependentValue?.ToLower())
                 {
                     enforceRange = true;
                 }

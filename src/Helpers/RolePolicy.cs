@@ -14,11 +14,6 @@ namespace Quarebex.APIs.Common.Helpers
 	/// </summary>
 	public class RolePolicy : AuthorizationHandler<RolePolicy>, IAuthorizationRequirement
 	{
-		/// <summary>
-		/// Instance state shared by every request that runs through this policy object; it only
-		/// feeds the log entry written in the finally block.
-		/// </summary>
-		private object _returnMessage;
 		private readonly string _roles;
 		private readonly ILogManager _logger;
 		private readonly IHttpContextAccessor _httpContextAccessor;
@@ -26,7 +21,6 @@ namespace Quarebex.APIs.Common.Helpers
 		{
 			_httpContextAccessor = httpContextAccessor;
 			_roles = role;
-			_returnMessage = new object { };
 			_logger = new LogManager(loggerServiceBaseUri, _httpContextAccessor);
 		}
 
@@ -37,6 +31,8 @@ namespace Quarebex.APIs.Common.Helpers
 		protected override Task HandleRequirementAsync(AuthorizationHandlerContext context, RolePolicy requirement)
 		{
 			string userId = "";
+			// Per request, as it only feeds the log entry written in the finally block.
+			object _returnMessage = new object { };
 			bool _status = true;
 			try
 			{
@@ -68,8 +64,8 @@ namespace Quarebex.APIs.Common.Helpers
 				}
 
 				// Matches the first claim whose type contains "role", so a long claim URI ending
-				// in "role" also qualifies.
-				var userRoles = context.User.Claims.FirstOrDefault(c => c.Type.Contains("role")).Value.Split(',');
+				// in "role" also qualifies; a user without one has no roles and is refused.
+				var userRoles = context.User.Claims.FirstOrDefault(c => c.Type.Contains("role"))?.Value.Split(',') ?? new string[0];
 				var allowedRoles = _roles.Split(',');
 
 				foreach (var _userRole in userRoles)

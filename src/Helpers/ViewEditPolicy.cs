@@ -16,7 +16,6 @@ namespace Quarebex.APIs.Common.Helpers
 	/// </summary>
 	public class ViewEditPolicy : AuthorizationHandler<ViewEditPolicy>, IAuthorizationRequirement
 	{
-		private object _returnMessage;
 		private readonly ILogManager _logger;
 		/// <summary>
 		/// Expected as "action:module:feature"; fewer than three parts throws
@@ -31,7 +30,6 @@ namespace Quarebex.APIs.Common.Helpers
 			IHttpContextAccessor httpContextAccessor)
 		{
 			_httpContextAccessor = httpContextAccessor;
-			_returnMessage = new object { };
 			_actionModuleFeature = actionModuleFeature;
 			_logger = new LogManager(loggerServiceBaseUri, _httpContextAccessor);
 			_accountManagementBaseUri = accountManagementBaseUri;
@@ -40,6 +38,8 @@ namespace Quarebex.APIs.Common.Helpers
 		protected override Task HandleRequirementAsync(AuthorizationHandlerContext context, ViewEditPolicy requirement)
 		{
 			string userId = "";
+			// Per request, as it only feeds the log entry written in the finally block.
+			object _returnMessage = new object { };
 			bool _status = true;
 			try
 			{
@@ -61,8 +61,8 @@ namespace Quarebex.APIs.Common.Helpers
 				};
 
 				userId = context.User.Claims.FirstOrDefault(c => c.Type.Equals("userId")).Value;
-				// Throws NullReferenceException when no claim type contains "role".
-				var role = context.User.Claims.FirstOrDefault(c => c.Type.Contains("role")).Value;
+				// Null when no claim type contains "role"; such a user is refused below.
+				var role = context.User.Claims.FirstOrDefault(c => c.Type.Contains("role"))?.Value;
 
 				//  A string that represents the Action that user is trying to perform. 
 				//  Like view:INVENTORY:FEED or edit:CATTLE_MANAGEMENT:CATTLE_LOG
@@ -70,7 +70,7 @@ namespace Quarebex.APIs.Common.Helpers
 				var feature = _actionModuleFeature.Split(':')[2];
 				var action = _actionModuleFeature.Split(':')[0];
 
-				if (userId == null)
+				if (userId == null || role == null)
 				{
 					_returnMessage = "Unauthorized";
 					return Task.CompletedTask;

@@ -5,17 +5,17 @@ namespace Quarebex.APIs.Common.Implementation
 {
     public class MessageManager : IMessageManager
     {
-        private static string _baseUrl;
+        private string _baseUrl;
         private IServiceConnector _serviceConnector;
         private readonly IHttpContextAccessor _httpContextAccessor;
 
         /// <summary>
-        /// The URL is stored in a static field, so every instance uses the URL passed to the most
-        /// recently constructed one.
+        /// The connector forwards the current request's headers when an accessor is given.
         /// </summary>
-        public MessageManager(string baseUrl)
+        public MessageManager(string baseUrl, IHttpContextAccessor httpContextAccessor = null)
         {
             _baseUrl = baseUrl;
+            _httpContextAccessor = httpContextAccessor;
             _serviceConnector = new ServiceConnector(_httpContextAccessor);
         }
 
