@@ -19,7 +19,10 @@ namespace Quarebex.APIs.Common.Tests
         internal static HttpContext Request(string tokenFarmId, string requestingApp = null)
         {
             var context = new DefaultHttpContext();
-            context.User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("userId", "U1"), new Claim("farmId", tokenFarmId) }, "Bearer"));
+            var claims = new List<Claim> { new("userId", "U1") };
+            if (tokenFarmId != null)
+                claims.Add(new Claim("farmId", tokenFarmId));
+            context.User = new ClaimsPrincipal(new ClaimsIdentity(claims, "Bearer"));
             if (requestingApp != null)
                 context.Request.Headers["X-Requesting-App"] = requestingApp;
             return context;
@@ -60,9 +63,7 @@ namespace Quarebex.APIs.Common.Tests
         [Fact]
         public async Task ATokenWithoutAFarmIsCheckedForEveryFarm()
         {
-            var context = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("userId", "U1") }, "Bearer")) };
-
-            var result = await FarmAccessValidator.ValidateFarmAccessAsync(context, "F2", Check(false));
+            var result = await FarmAccessValidator.ValidateFarmAccessAsync(Request(null), "F2", Check(false));
 
             Assert.Equal(403, Assert.IsType<ObjectResult>(result).StatusCode);
             Assert.Equal(("U1", "F2", null), Assert.Single(_checks));
