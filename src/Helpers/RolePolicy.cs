@@ -32,13 +32,13 @@ namespace Quarebex.APIs.Common.Helpers
 		{
 			string userId = "";
 			// Per request, as it only feeds the log entry written in the finally block.
-			object _returnMessage = new object { };
-			bool _status = true;
+			object returnMessage = new object { };
+			bool status = true;
 			try
 			{
 				if (context.User.Claims.FirstOrDefault(c => c.Type.Equals("userId")) == null)
 				{
-					_returnMessage = "Unauthorized";
+					returnMessage = "Unauthorized";
 					return Task.CompletedTask;
 				}
 				userId = context.User.Claims.FirstOrDefault(c => c.Type.Equals("userId")).Value;
@@ -50,7 +50,7 @@ namespace Quarebex.APIs.Common.Helpers
 				// An exp of 1700000000 is 2023-11-14 22:13:20 UTC; any later UtcNow is refused.
 				if (DateTime.UtcNow > expDate)
 				{
-					_returnMessage = "Unauthorized";
+					returnMessage = "Unauthorized";
 					return Task.CompletedTask;
 				};
 
@@ -58,7 +58,7 @@ namespace Quarebex.APIs.Common.Helpers
 				//  Users with any roles can access it then
 				if (_roles.Equals("ANY"))
 				{
-					_returnMessage = "Authorized";
+					returnMessage = "Authorized";
 					context.Succeed(requirement);
 					return Task.CompletedTask;
 				}
@@ -68,33 +68,33 @@ namespace Quarebex.APIs.Common.Helpers
 				var userRoles = context.User.Claims.FirstOrDefault(c => c.Type.Contains("role"))?.Value.Split(',') ?? new string[0];
 				var allowedRoles = _roles.Split(',');
 
-				foreach (var _userRole in userRoles)
+				foreach (var userRole in userRoles)
 				{
 					foreach (var roleString in allowedRoles)
 					{
 						// Only the user's role is upper-cased, so configured roles must already be
 						// upper case; "admin" in the token matches "ADMIN" but not "Admin".
-						if (_userRole.Trim().ToUpper().Equals(roleString.Trim()))
+						if (userRole.Trim().ToUpper().Equals(roleString.Trim()))
 						{
-							_returnMessage = "Authorized";
+							returnMessage = "Authorized";
 							context.Succeed(requirement);
 							return Task.CompletedTask;
 						}
 					}
 				}
-				_returnMessage = "Unauthorized";
+				returnMessage = "Unauthorized";
 				return Task.CompletedTask;
 			}
 			catch (Exception ex)
 			{
-				_status = false;
-				_returnMessage = ex.Message;
+				status = false;
+				returnMessage = ex.Message;
 				throw;
 			}
 			finally
 			{
 				// Runs on every exit path, including the early returns and the rethrow.
-				_logger.Log("AM", "RolePolicy", userId, _returnMessage, _status);
+				_logger.Log("AM", "RolePolicy", userId, returnMessage, status);
 			}
 		}
 	}

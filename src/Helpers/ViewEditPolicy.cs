@@ -39,15 +39,15 @@ namespace Quarebex.APIs.Common.Helpers
 		{
 			string userId = "";
 			// Per request, as it only feeds the log entry written in the finally block.
-			object _returnMessage = new object { };
-			bool _status = true;
+			object returnMessage = new object { };
+			bool status = true;
 			try
 			{
 				bool authorized_status = false;
 
 				if (context.User.Claims.FirstOrDefault(c => c.Type.Equals("userId")) == null)
 				{
-					_returnMessage = "Unauthorized";
+					returnMessage = "Unauthorized";
 					return Task.CompletedTask;
 				}
 
@@ -56,7 +56,7 @@ namespace Quarebex.APIs.Common.Helpers
 				var expDate = expiryDate.UtcDateTime;
 				if (DateTime.UtcNow > expDate)
 				{
-					_returnMessage = "Unauthorized";
+					returnMessage = "Unauthorized";
 					return Task.CompletedTask;
 				};
 
@@ -72,13 +72,13 @@ namespace Quarebex.APIs.Common.Helpers
 
 				if (userId == null || role == null)
 				{
-					_returnMessage = "Unauthorized";
+					returnMessage = "Unauthorized";
 					return Task.CompletedTask;
 				}
 
 				// A new connector per request, built on the shared accessor so it can reach the
 				// current request.
-				IServiceConnector _serviceConsumer = new ServiceConnector(_httpContextAccessor);
+				IServiceConnector serviceConnector = new ServiceConnector(_httpContextAccessor);
 
 				var httpBody = JsonSerializer.Serialize(new UserAuthorizationModel()
 				{
@@ -91,25 +91,25 @@ namespace Quarebex.APIs.Common.Helpers
 				var apiUri = _accountManagementBaseUri + $"/api/Access/AuthorizeUser";
 
 				// Result blocks this synchronous handler until the remote call completes.
-				var response = _serviceConsumer.PostAsync(httpBody, apiUri);
+				var response = serviceConnector.PostAsync(httpBody, apiUri);
 
 				if (response != null)
 					authorized_status = response.Result.ToString().Contains("true");
 
 				if (authorized_status)
 				{
-					_returnMessage = "Authorized";
+					returnMessage = "Authorized";
 					context.Succeed(requirement);
 				}
 				else
-					_returnMessage = "Unauthorized";
+					returnMessage = "Unauthorized";
 
 				return Task.CompletedTask;
 			}
 			catch (Exception ex)
 			{
-				_status = false;
-				_returnMessage = ex.Message;
+				status = false;
+				returnMessage = ex.Message;
 				throw;
 			}
 			finally
@@ -117,7 +117,7 @@ namespace Quarebex.APIs.Common.Helpers
 				// Log entry under module "AM" with the status false only when an exception
 				// escaped.
 				if (_logger != null)
-					_logger.Log("AM", "ViewEditPolicy", userId, _returnMessage, _status);
+					_logger.Log("AM", "ViewEditPolicy", userId, returnMessage, status);
 			}
 		}
 	}
