@@ -32,7 +32,8 @@ namespace Quarebex.APIs.Common.Implementation
                 // as JSON text inside the body; a null payload becomes the text "null".
                 // CorrelationId is null when there is no current request or no X-Correlation-ID
                 // header.
-                dynamic data = new { AppName = "Quarebex", ModuleName = module, MethodName = method, Message = System.Text.Json.JsonSerializer.Serialize(message), Payload = System.Text.Json.JsonSerializer.Serialize(payload), RequestedBy = userId, CorrelationId = _httpContextAccessor?.HttpContext?.Request?.Headers["X-Correlation-ID"].FirstOrDefault() }; var requestBody = System.Text.Json.JsonSerializer.Serialize(data);
+                dynamic data = new { AppName = "Quarebex", ModuleName = module, MethodName = method, Message = System.Text.Json.JsonSerializer.Serialize(message), Payload = System.Text.Json.JsonSerializer.Serialize(payload), RequestedBy = userId, CorrelationId = _httpContextAccessor?.HttpContext?.Request?.Headers["X-Correlation-ID"].FirstOrDefault() };
+                var requestBody = System.Text.Json.JsonSerializer.Serialize(data);
                 string userApiBaseUri;
                 // SuccessFlag alone picks the endpoint: true goes to Log, false to LogError.
                 if (SuccessFlag)
