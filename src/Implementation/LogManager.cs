@@ -34,17 +34,17 @@ namespace Quarebex.APIs.Common.Implementation
                 // header.
                 dynamic data = new { AppName = "Quarebex", ModuleName = module, MethodName = method, Message = System.Text.Json.JsonSerializer.Serialize(message), Payload = System.Text.Json.JsonSerializer.Serialize(payload), RequestedBy = userId, CorrelationId = _httpContextAccessor?.HttpContext?.Request?.Headers["X-Correlation-ID"].FirstOrDefault() };
                 var requestBody = System.Text.Json.JsonSerializer.Serialize(data);
-                string userApiBaseUri;
+                string loggerApiUri;
                 // SuccessFlag alone picks the endpoint: true goes to Log, false to LogError.
                 if (SuccessFlag)
                 {
-                    userApiBaseUri = LoggerBaseUri + "/api/Logger/Log";
+                    loggerApiUri = LoggerBaseUri + "/api/Logger/Log";
                 }
                 else
                 {
-                    userApiBaseUri = LoggerBaseUri + "/api/Logger/LogError";
+                    loggerApiUri = LoggerBaseUri + "/api/Logger/LogError";
                 }
-                await serviceConnector.PostAsyncForSubmitData(requestBody, string.Empty, userApiBaseUri);
+                await serviceConnector.PostAsyncForSubmitData(requestBody, string.Empty, loggerApiUri);
             }
             catch (Exception)
             {
@@ -59,10 +59,10 @@ namespace Quarebex.APIs.Common.Implementation
                 // Unlike Log, this body has no RequestedBy field.
                 dynamic data = new { AppName = "Quarebex", ModuleName = module, MethodName = method, Message = System.Text.Json.JsonSerializer.Serialize(message), Payload = System.Text.Json.JsonSerializer.Serialize(payload),CorrelationId=_httpContextAccessor?.HttpContext?.Request?.Headers["X-Correlation-ID"].FirstOrDefault()};
                 var requestBody = System.Text.Json.JsonSerializer.Serialize(data);
-                string userApiBaseUri;
+                string loggerApiUri;
                 // This always posts to the success endpoint.
-                userApiBaseUri = LoggerBaseUri + "/api/Logger/Log";           
-                await serviceConnector.PostAsyncForSubmitData(requestBody, string.Empty, userApiBaseUri);
+                loggerApiUri = LoggerBaseUri + "/api/Logger/Log";           
+                await serviceConnector.PostAsyncForSubmitData(requestBody, string.Empty, loggerApiUri);
             }
             catch (Exception)
             {
